@@ -1,0 +1,15 @@
+namespace Notifications
+{
+    public class HTML_NULL : HTML
+    {
+        public HTML_NULL():base("")
+        {
+
+        }
+
+        public override string GetPlainText()
+        {
+            return "";
+        }
+    }
+}
