@@ -18,7 +18,7 @@ namespace Notifications
         /// </summary>
         public void Save()
         {
-            File.WriteAllText(GetPath(), _n.Content());
+            System.IO.File.WriteAllText(GetPath(), _n.Content());
         }
 
         /// <summary>

@@ -107,6 +107,12 @@ namespace Notifications
 
                     content = content.RemoveFirst(node); 
                 }
+
+                // Text after the last nested node is kept too.
+                if (!string.IsNullOrWhiteSpace(content))
+                {
+                    r.SetText(content);
+                }
             }
             else
             {

@@ -26,7 +26,7 @@ namespace Notifications
         {
             try
             {                
-                foreach (var line in File.ReadLines(FilePath))
+                foreach (var line in System.IO.File.ReadLines(FilePath))
                 {
                     if(string.IsNullOrWhiteSpace(line))
                     {

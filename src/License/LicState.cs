@@ -1,0 +1,6 @@
+namespace License
+{
+    public abstract class LicState
+    {
+    }
+}

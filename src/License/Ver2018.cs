@@ -1,0 +1,6 @@
+namespace License
+{
+    public class Ver2018 : AppVer
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace License
+{
+    public class Ver2020 : AppVer
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace License
+{
+    public class ZWTraffic : AppName
+    {
+    }
+}

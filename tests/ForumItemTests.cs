@@ -1,0 +1,70 @@
+using Notifications;
+using System;
+using System.IO;
+using System.ServiceModel.Syndication;
+using UserPC;
+using Xunit;
+
+namespace Tests
+{
+    public class ForumItemTests
+    {
+        private static readonly DateTimeOffset Published = new DateTimeOffset(2026, 12, 1, 10, 0, 0, TimeSpan.Zero);
+
+        private static RSS_Notification Item(string title, string html)
+        {
+            var item = new SyndicationItem(title, html, null);
+            item.PublishDate = Published;
+            return RSS_NotificationFactory.Create(item);
+        }
+
+        [Fact]
+        public void ForumItemTexts()
+        {
+            var n = Item("[ZWTraffic][pl]Version 2.0", "<p>Version <a href=\"https://forum.example/news\">2.0</a> is out.</p>");
+
+            Assert.Equal("Version 2.0", n.Header());
+            Assert.True(n.IsMarkedBy("zwtraffic"));
+            Assert.True(n.IsLanguage("PL"));
+            Assert.False(n.IsLanguage("en"));
+            Assert.Equal("Version 2.0 is out.\n", n.Content());
+            Assert.Equal("https://forum.example/news", n.Link());
+            Assert.Equal("Read more", n.LinkLabel());
+            Assert.Equal(Notification.ID(Published.Ticks), n.ID());
+        }
+
+        [Fact]
+        public void BlockquoteGivesItsFourthChildElseItsWholeText()
+        {
+            var quote = "<blockquote>\n<div>Author wrote:</div>\n<div>The news</div>\n</blockquote><p>after</p>";
+            var shortQuote = "<blockquote><p>one</p><p>two</p></blockquote>";
+
+            Assert.Equal("The news", Item("a", quote).Content());
+            Assert.Equal("one\ntwo\n", Item("b", shortQuote).Content());
+        }
+
+        [Fact]
+        public void LinkIsTheFirstNestedAnchorElseBareHttpsText()
+        {
+            var nested = Item("a", "<div><p>See <a href=\"https://forum.example/first\">this</a></p></div><a href=\"https://forum.example/second\">x</a>");
+            var bare = Item("b", "<p>Go to https://shop.example/zw now</p>");
+
+            Assert.Equal("https://forum.example/first", nested.Link());
+            Assert.Equal("https://shop.example/zw", bare.Link());
+            Assert.Equal("", Item("c", "<p>no link</p>").Link());
+        }
+
+        [Fact]
+        public void ConfigItemIsSavedUnderItsHeaderInsideTheConfigurationFolder()
+        {
+            Machine.Install();
+            var cfg = Item("[cfg] settings.ini ", "<p>mode=2</p>");
+            var outside = Item("[cfg]..\\outside.ini", "<p>mode=3</p>");
+
+            Assert.IsType<ConfigNotification>(cfg);
+            new ConfigNotificationWriter((ConfigNotification)cfg).Save();
+            Assert.Equal("mode=2\n", System.IO.File.ReadAllText(Path.Combine(Appdata.Get(), "Brametix", "settings.ini")));
+            Assert.Throws<UnauthorizedAccessException>(() => new ConfigNotificationWriter((ConfigNotification)outside).Save());
+        }
+    }
+}
