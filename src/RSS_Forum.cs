@@ -9,7 +9,7 @@ namespace Notifications
     {
         protected string user = "forum_bot";
         protected string password = "YOUR_FORUM_PASSWORD";
-        protected static string _forum = "https://forum.example/";
+        protected static string _forum = Environment.GetEnvironmentVariable("NotificationForum") ?? "https://forum.example/";
         protected string _csrfKey = "";
 
         public RSS_Forum()
@@ -44,7 +44,7 @@ namespace Notifications
             var body = _forum + "login/" +
                           $"?method=POST&auth={user}&password={password}&_processLogin=usernamepassword&csrfKey={csrfKey()}";
 
-            askForResponse(body);
+            askForResponse(body).Close();
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace Notifications
         /// </summary>
         public RSS_Piaskownica()
         {
-            rsslink = "https://forum.example/forum/93-piaskownica-aktualno%C5%9Bci-o-nak%C5%82adkach-uiszansa.xml/";
+            rsslink = _forum + "forum/93-piaskownica-aktualno%C5%9Bci-o-nak%C5%82adkach-uiszansa.xml/";
         }
     }
 }

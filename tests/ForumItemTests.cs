@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Tests
 {
+    [Collection("Machine")]
     public class ForumItemTests
     {
         private static readonly DateTimeOffset Published = new DateTimeOffset(2026, 12, 1, 10, 0, 0, TimeSpan.Zero);
@@ -57,7 +58,6 @@ namespace Tests
         [Fact]
         public void ConfigItemIsSavedUnderItsHeaderInsideTheConfigurationFolder()
         {
-            Machine.Install();
             var cfg = Item("[cfg] settings.ini ", "<p>mode=2</p>");
             var outside = Item("[cfg]..\\outside.ini", "<p>mode=3</p>");
 

@@ -7,13 +7,9 @@ using Xunit;
 
 namespace Tests
 {
+    [Collection("Machine")]
     public class LicenceTests
     {
-        public LicenceTests()
-        {
-            Machine.Install();
-        }
-
         [Fact]
         public void InstalledLicencesKeepInstalledTimeBoxedAppsByState()
         {
@@ -56,14 +52,14 @@ namespace Tests
         }
 
         [Fact]
-        public void NotificationsToDisplayLeaveOutExcludedNotices()
+        public void NotificationsToDisplayHaveInstalledAppsAndTheirNewsLessExcluded()
         {
             Assert.Contains("ZWMetric 2021", new NotificationsToDisplay().Select(n => n.Header()));
 
             ExcludedNotifications.Add(new InstalledLicences()["ZWMetric 2021"]);
             var headers = new NotificationsToDisplay().Select(n => n.Header());
 
-            Assert.Equal(new[] { "ZWGeo 2021", "ZWTraffic 2020" }, headers.OrderBy(h => h));
+            Assert.Equal(new[] { "Traffic news", "ZWGeo 2021", "ZWTraffic 2020" }, headers.OrderBy(h => h));
         }
     }
 }

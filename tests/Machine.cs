@@ -1,22 +1,28 @@
 using Microsoft.Win32;
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using UserPC;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests
 {
     /// <summary>
     /// What an installer leaves: apps in the registry store that MONO_REGISTRY_PATH names, and
-    /// links.cfg in the app-data folder that XDG_CONFIG_HOME names.
+    /// links.cfg in the app-data folder that XDG_CONFIG_HOME names. Also the forum replacement
+    /// from stubs/, with posts of its own, which NotificationForum points RSS_Forum at. Made once
+    /// for all the tests, which form one collection and so run one after another.
     /// </summary>
-    public static class Machine
+    [CollectionDefinition("Machine")]
+    public class Machine : ICollectionFixture<Machine>, IDisposable
     {
-        public static readonly string Folder = Path.Combine(Path.GetTempPath(), "installed-app");
+        private readonly string Folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private Process _forum;
 
-        static Machine()
+        public Machine()
         {
             Directory.CreateDirectory(Folder);
             App("ZWTraffic", "2020", "2020-01-02", 5, Folder);
@@ -31,10 +37,45 @@ namespace Tests
             var links = Appdata.Get() + "/Brametix/Notifications/links.cfg";
             Directory.CreateDirectory(Path.GetDirectoryName(links));
             System.IO.File.WriteAllText(links, "ZWTraffic = https://shop.example/traffic\nZWTraffic=https://shop.example/second\n");
+
+            StartForum();
         }
 
-        public static void Install()
+        public void Dispose()
         {
+            _forum.Kill();
+        }
+
+        private void StartForum()
+        {
+            var posts = Path.Combine(Folder, "posts.json");
+            System.IO.File.WriteAllText(posts, @"[
+ {""feed"": ""92"", ""title"": ""[ZWTraffic]Traffic news"", ""body"": ""<p>New release</p>"", ""date"": ""2026-12-01T10:00:00+00:00""},
+ {""feed"": ""92"", ""title"": ""[ZWNesting]Nesting news"", ""body"": ""<p>Nesting</p>"", ""date"": ""2026-12-02T10:00:00+00:00""},
+ {""feed"": ""92"", ""title"": ""[cfg]forum.ini"", ""body"": ""<p>server=1</p>"", ""date"": ""2026-12-03T10:00:00+00:00""},
+ {""feed"": ""93"", ""title"": ""[ZWGeo]Sandbox"", ""body"": ""<p>Sandbox</p>"", ""date"": ""2026-12-04T10:00:00+00:00""}
+]");
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            var port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+
+            var stub = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/forum.py"));
+            _forum = Process.Start(new ProcessStartInfo("python3", $"\"{stub}\" {port} \"{posts}\" forum_bot YOUR_FORUM_PASSWORD") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            Environment.SetEnvironmentVariable("NotificationForum", $"http://127.0.0.1:{port}/");
+
+            for (var tries = 0; tries < 100; tries++)
+            {
+                try
+                {
+                    new TcpClient("127.0.0.1", port).Close();
+                    return;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
         }
 
         private static void App(string name, string ver, string installed, int? daysLeft, string dir)

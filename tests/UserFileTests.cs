@@ -3,13 +3,9 @@ using Xunit;
 
 namespace Tests
 {
+    [Collection("Machine")]
     public class UserFileTests
     {
-        public UserFileTests()
-        {
-            Machine.Install();
-        }
-
         [Fact]
         public void ExclusionsAreStoredAndNoticesFoundByID()
         {
