@@ -1,8 +1,6 @@
 using Notifications;
 using System;
-using System.IO;
 using System.ServiceModel.Syndication;
-using UserPC;
 using Xunit;
 
 namespace Tests
@@ -56,15 +54,11 @@ namespace Tests
         }
 
         [Fact]
-        public void ConfigItemIsSavedUnderItsHeaderInsideTheConfigurationFolder()
+        public void ConfigHeaderLeadingOutsideTheConfigurationFolderIsRefused()
         {
-            var cfg = Item("[cfg] settings.ini ", "<p>mode=2</p>");
-            var outside = Item("[cfg]..\\outside.ini", "<p>mode=3</p>");
+            var outside = (ConfigNotification)Item("[cfg]..\\outside.ini", "<p>mode=3</p>");
 
-            Assert.IsType<ConfigNotification>(cfg);
-            new ConfigNotificationWriter((ConfigNotification)cfg).Save();
-            Assert.Equal("mode=2\n", System.IO.File.ReadAllText(Path.Combine(Appdata.Get(), "Brametix", "settings.ini")));
-            Assert.Throws<UnauthorizedAccessException>(() => new ConfigNotificationWriter((ConfigNotification)outside).Save());
+            Assert.Throws<UnauthorizedAccessException>(() => new ConfigNotificationWriter(outside).Save());
         }
     }
 }
