@@ -30,6 +30,13 @@ namespace Notifications
 
                 var content = txt.getBetween(">", endOfNode);
 
+                // Text before the tag, unless only whitespace, is kept as its own child.
+                var before = txt.Substring(0, txt.IndexOf("<"));
+                if (!string.IsNullOrWhiteSpace(before))
+                {
+                    res.SetText(before);
+                }
+
                 // Passes the remaining text from the opening tag on. The overload reads attributes
                 // from that tag and content up to the closing tag.
                 var item = Create(node, txt);
@@ -89,6 +96,8 @@ namespace Notifications
                 {
                     var node = getNode(content);
                     var i = content.IndexOf(node);
+                    // A nested tag without its closing tag is not in content: the rest stays text.
+                    if (i < 0) break;
                     // Text before the next tag becomes its own child so document order is kept.
                     if(i> 0)
                     {
@@ -146,7 +155,7 @@ namespace Notifications
             }
 
             var endOfNode = this.endOfNode(name);
-            return "<"+ c + content.getBetween(c, endOfNode) + endOfNode;
+            return "<"+ c + content.getBetween("<" + c, endOfNode) + endOfNode;
         }
 
         private bool hasNode(string txt)

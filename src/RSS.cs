@@ -78,12 +78,22 @@ namespace Notifications
         }
 
         /// <summary>
-        /// The caller owns the returned response and must dispose it.
+        /// The caller owns the returned response and must dispose it. A form is sent as the body.
         /// </summary>
-        protected WebResponse askForResponse(string rsslink)
+        protected WebResponse askForResponse(string rsslink, string form = null)
         {
             var request = (HttpWebRequest)WebRequest.Create(rsslink);
             update(ref request);
+            if (form != null)
+            {
+                request.ContentType = "application/x-www-form-urlencoded";
+                var data = Encoding.UTF8.GetBytes(form);
+                using (var stream = request.GetRequestStream())
+                {
+                    stream.Write(data, 0, data.Length);
+                }
+            }
+
             return request.GetResponse();
         }
 

@@ -35,16 +35,15 @@ namespace Notifications
 
         /// <summary>
         /// A fresh cookie container discards any earlier session. The credentials and csrf key
-        /// travel in the query string.
+        /// travel in the form body.
         /// </summary>
         public void login()
         {
             _cookies = new CookieContainer();
 
-            var body = _forum + "login/" +
-                          $"?method=POST&auth={user}&password={password}&_processLogin=usernamepassword&csrfKey={csrfKey()}";
+            var body = $"method=POST&auth={user}&password={password}&_processLogin=usernamepassword&csrfKey={csrfKey()}";
 
-            askForResponse(body).Close();
+            askForResponse(_forum + "login/", body).Close();
         }
 
         /// <summary>

@@ -90,7 +90,7 @@ namespace Notifications
 
         /// <summary>
         /// Prefers the first anchor's href, then text starting at "https" up to the next space. Any
-        /// failure returns the exception text in place of a link.
+        /// failure gives no link.
         /// </summary>
         public override string Link()
         {
@@ -113,9 +113,9 @@ namespace Notifications
 
                 return "";
             }
-            catch(Exception e)
+            catch(Exception)
             {
-                return e.ToString();
+                return "";
             }
         }
 

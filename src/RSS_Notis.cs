@@ -31,8 +31,7 @@ namespace Notifications
         }
 
         /// <summary>
-        /// Keeps items tagged with any installed app name. An item with several matching tags is
-        /// added once per tag.
+        /// Keeps items tagged with any installed app name, each once however many of its tags match.
         /// </summary>
         public Notis SelectMarkedByApp(Notis installed)
         {
@@ -46,6 +45,7 @@ namespace Notifications
                     if (n.IsMarkedBy(appname))
                     {
                         marked.Add(n);
+                        break;
                     }
                 }
             }

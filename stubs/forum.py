@@ -3,8 +3,8 @@
 
 Usage: forum.py PORT POSTS_FILE USER PASSWORD
 Listens on 127.0.0.1:PORT and answers POST requests:
-  login/             a page with the line csrfKey: "<key>"; the key is new at each start
-  login/?...         sets a session cookie when auth, password and csrfKey are right, else refuses
+  login/             with no body, a page with the line csrfKey: "<key>"; the key is new at each start
+  login/ with a form sets a session cookie when its auth, password and csrfKey are right, else refuses
   forum/<id>-.../    with a session cookie, the RSS 2.0 feed of the posts whose "feed" is <id>
 POSTS_FILE is JSON, read at each feed request: a list of posts such as
   {"feed": "92", "title": "[ZWTraffic]News", "body": "<p>HTML</p>", "date": "2026-12-01T10:00:00+00:00"}
@@ -45,11 +45,12 @@ class Forum(BaseHTTPRequestHandler):
     def do_POST(self):
         url = urlsplit(self.path)
         parts = url.path.strip("/").split("/")
-        if parts == ["login"] and not url.query:
+        body = self.rfile.read(int(self.headers.get("Content-Length", 0))).decode("utf-8")
+        if parts == ["login"] and not body:
             return self.answer(200, "text/html", f'<script>\n  csrfKey: "{CSRF_KEY}",\n</script>\n')
-        if parts == ["login"]:
-            query = parse_qs(url.query)
-            if query.get("auth") == [USER] and query.get("password") == [PASSWORD] and query.get("csrfKey") == [CSRF_KEY]:
+        if parts == ["login"] and self.headers.get("Content-Type") == "application/x-www-form-urlencoded":
+            form = parse_qs(body)
+            if form.get("auth") == [USER] and form.get("password") == [PASSWORD] and form.get("csrfKey") == [CSRF_KEY]:
                 session = secrets.token_hex(16)
                 sessions.add(session)
                 return self.answer(200, "text/html", "Signed in\n", f"session={session}; Path=/")

@@ -1,6 +1,7 @@
 using Notifications;
 using System;
 using System.ServiceModel.Syndication;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Tests
@@ -30,6 +31,11 @@ namespace Tests
             Assert.Equal("https://forum.example/news", n.Link());
             Assert.Equal("Read more", n.LinkLabel());
             Assert.Equal(Notification.ID(Published.Ticks), n.ID());
+
+            // "Update" holds the letter p before the nested p; the second p is never closed.
+            var nested = Task.Run(() => Item("d", "<div>Update<p>x</p><p>Unclosed</div>").Content());
+            Assert.True(nested.Wait(10000));
+            Assert.Equal("Updatex\n<p>Unclosed", nested.Result);
         }
 
         [Fact]

@@ -50,7 +50,7 @@ namespace Tests
         {
             var posts = Path.Combine(Folder, "posts.json");
             System.IO.File.WriteAllText(posts, @"[
- {""feed"": ""92"", ""title"": ""[ZWTraffic]Traffic news"", ""body"": ""<p>New release</p>"", ""date"": ""2026-12-01T10:00:00+00:00""},
+ {""feed"": ""92"", ""title"": ""[ZWTraffic][ZWGeo]Traffic news"", ""body"": ""<p>New release</p>"", ""date"": ""2026-12-01T10:00:00+00:00""},
  {""feed"": ""92"", ""title"": ""[ZWNesting]Nesting news"", ""body"": ""<p>Nesting</p>"", ""date"": ""2026-12-02T10:00:00+00:00""},
  {""feed"": ""92"", ""title"": ""[cfg]forum.ini"", ""body"": ""<p>server=1</p>"", ""date"": ""2026-12-03T10:00:00+00:00""},
  {""feed"": ""93"", ""title"": ""[ZWGeo]Sandbox"", ""body"": ""<p>Sandbox</p>"", ""date"": ""2026-12-04T10:00:00+00:00""}
