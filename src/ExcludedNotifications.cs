@@ -53,9 +53,8 @@ namespace Notifications
                 sw.WriteLine(n.ID()); 
                 sw.Close();
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                var m = e.Message;
             }
         }
     }

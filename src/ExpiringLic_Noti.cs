@@ -27,7 +27,7 @@ namespace Notifications
             var time = lic_reader.GetExpirationDate();
             if(time is TimeBoxedLic)
             {
-                return (((TimeBoxedLic)time).ExpirationDate() - DateTime.Now).Days;
+                return (time.ExpirationDate() - DateTime.Now).Days;
             }
 
             return -1;

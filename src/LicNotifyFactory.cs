@@ -48,8 +48,7 @@ namespace Notifications
 
         private static bool IsUninstalled(Apka app)
         {
-            var isub = new InstallationStateReader(app);
-            return isub.IsUnInstalled();
+            return new InstallationStateReader(app).IsUnInstalled();
         }
 
         /// <summary>

@@ -24,8 +24,7 @@ namespace Notifications
         /// </summary>
         public override bool Equals(object obj)
         {
-            Notification n2;
-            n2 = obj as Notification;
+            var n2 = obj as Notification;
 
             if (n2 == null) return false;
 

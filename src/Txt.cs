@@ -15,8 +15,7 @@ namespace Notifications
         /// </summary>
         public static string Get(string ID)
         {
-            Txt model = new Txt();
-            return model.get(ID);
+            return new Txt().get(ID);
         }
 
         private string get(string ID)
