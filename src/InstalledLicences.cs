@@ -17,8 +17,8 @@ namespace Notifications
             string[] appnames = Rejestr.GetKeys(licpath);
             foreach (var appname in appnames)
             {
-                var vesions = Rejestr.GetKeys($"{licpath}\\{appname}");
-                foreach (var ver in vesions)
+                var versions = Rejestr.GetKeys($"{licpath}\\{appname}");
+                foreach (var ver in versions)
                 {
                     try
                     {

@@ -60,9 +60,9 @@ namespace Notifications
                     xmlConfig.DtdProcessing = DtdProcessing.Ignore;
                     xmlConfig.XmlResolver = null;
 
-                    using(XmlReader txtr2 = XmlReader.Create(txtreader, xmlConfig))
+                    using(XmlReader xmlReader = XmlReader.Create(txtreader, xmlConfig))
                     {
-                        _feed = SyndicationFeed.Load(txtr2);
+                        _feed = SyndicationFeed.Load(xmlReader);
                     }
                 }
             }
